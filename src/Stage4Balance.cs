@@ -68,7 +68,7 @@ namespace Prototype
             // The cooldown starts only once the skill has finished, not when it is used.
             karujiSuperfireSkill.beginSkillCooldownOnSkillEnd = true;
 
-            Harmony.CreateAndPatchAll(GetType(), null);
+            Harmony.CreateAndPatchAll(GetType());
         }
 
         /// <summary>

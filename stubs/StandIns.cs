@@ -145,7 +145,7 @@ namespace HarmonyLib
     {
         extension(Harmony)
         {
-            public static Harmony CreateAndPatchAll(Type type, string harmonyInstanceId)
+            public static Harmony CreateAndPatchAll(Type type, string harmonyInstanceId = null)
             {
                 // Lib.Harmony refuses a null id.
                 Harmony harmony = new Harmony(harmonyInstanceId ?? type.FullName);
